@@ -1,0 +1,40 @@
+using System;
+using ICSharpCode.SharpDevelop.Editor;
+using HP.Utt.UttCore;
+using HP.Utt.CodeEditor;
+using OpticUtil;
+
+namespace OpticVuGenAddin
+{
+    using HP.Utt.CodeEditorUtils;
+    using ICSharpCode.SharpDevelop;
+
+    public class AddTransactionWebHeaderProject : UttBaseWpfCommand
+    {
+        public static bool IsValidCode(string xml)
+        {
+            if (string.IsNullOrWhiteSpace(xml))
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        public override void Run()
+        {
+            //get file we are in
+            var text = UttCodeEditor.GetActiveTextEditor();
+            string filepath = text.FileName.ToString();
+            // The folder is everything before the last backslash, e.g. "C:\s\Action.c" gives
+            // "C:\s".
+            int ndx = filepath.LastIndexOf("\\");
+            // Requiring ndx > 0 skips paths with no backslash or with one only at the start.
+            if (ndx > 0)
+            {
+                string projdir = filepath.Substring(0, ndx);
+                VuGenUtilFunctions.ProcessDirectory(projdir);
+            }
+        }
+    }
+}
