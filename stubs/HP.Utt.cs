@@ -78,20 +78,15 @@ namespace HP.Utt.CodeEditor
             get { return Text.Substring(SelectionStart, SelectionLength); }
         }
 
-        public int SelectionStart { get; private set; }
+        public int SelectionStart { get; }
 
-        public int SelectionLength { get; private set; }
+        public int SelectionLength { get; }
 
         public FileName FileName { get; }
 
-        /// <summary>
-        /// Replaces the text and leaves the caret after it, with nothing selected.
-        /// </summary>
         public void Replace(int offset, int length, string text)
         {
             Text = Text.Substring(0, offset) + text + Text.Substring(offset + length);
-            SelectionStart = offset + text.Length;
-            SelectionLength = 0;
         }
     }
 }
