@@ -4,7 +4,6 @@ using System.Linq;
 using HP.Utt.CodeEditor;
 using HP.Utt.CodeEditorUtils;
 using HP.Utt.UttCore;
-using OpticVuGenAddin;
 using Xunit;
 
 namespace OpticVuGenAddin.Tests
@@ -107,6 +106,7 @@ namespace OpticVuGenAddin.Tests
             Assert.Equal(Lines(Login, ""), File.ReadAllText(Path.Combine(dir, "globals.h")));
             Directory.Delete(dir, true);
 
+            // A folder that does not exist changes nothing and throws nothing.
             Open("", fileName: dir + "\\Action.c");
             new AddTransactionWebHeaderProject().Run();
         }
