@@ -16,7 +16,7 @@ namespace OpticVuGenAddin
                     @"//Get a performance counter",
                     @"int counterValue = 0;",
                     @"counterValue = GetCounter(""Processor Information(_Total)\\% Processor Time"");",
-                    @"lr_log_message(""Processor Information(_Total)\% Processor Time: %d"", counterValue);",
+                    @"lr_log_message(""Processor Information(_Total)\\%% Processor Time: %d"", counterValue);",
                 });
         }
     }

@@ -16,7 +16,7 @@ namespace OpticVuGenAddin
                     @"//Get a performance counter",
                     @"int counterValue = 0;",
                     @"counterValue = GetCounter(""LoadRunner(VUsers)\\Count"");",
-                    @"lr_log_message(""LoadRunner(VUsers)\Count: %d"", counterValue);",
+                    @"lr_log_message(""LoadRunner(VUsers)\\Count: %d"", counterValue);",
                 });
         }
     }
