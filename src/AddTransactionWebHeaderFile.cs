@@ -14,9 +14,9 @@ namespace OpticVuGenAddin
         /// <summary>
         /// Only empty or whitespace-only documents are rejected.
         /// </summary>
-        public static bool IsValidCode(string xml)
+        public static bool IsValidCode(string code)
         {
-            if (string.IsNullOrWhiteSpace(xml))
+            if (string.IsNullOrWhiteSpace(code))
             {
                 return false;
             }

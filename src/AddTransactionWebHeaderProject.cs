@@ -11,9 +11,9 @@ namespace OpticVuGenAddin
 
     public class AddTransactionWebHeaderProject : UttBaseWpfCommand
     {
-        public static bool IsValidCode(string xml)
+        public static bool IsValidCode(string code)
         {
-            if (string.IsNullOrWhiteSpace(xml))
+            if (string.IsNullOrWhiteSpace(code))
             {
                 return false;
             }

@@ -14,9 +14,9 @@ namespace OpticVuGenAddin
         /// <summary>
         /// Only empty or whitespace-only text is rejected; the content itself is not parsed.
         /// </summary>
-        public static bool IsValidCode(string xml)
+        public static bool IsValidCode(string code)
         {
-            if (string.IsNullOrWhiteSpace(xml))
+            if (string.IsNullOrWhiteSpace(code))
             {
                 return false;
             }
