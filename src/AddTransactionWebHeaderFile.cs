@@ -51,8 +51,8 @@ namespace OpticVuGenAddin
 
         private void InsertOpticTransactionHeader(string code)
         {
-            var text = UttCodeEditor.GetActiveTextEditor();
-            string testinput = text.Document.Text;
+            var editor = UttCodeEditor.GetActiveTextEditor();
+            string testinput = editor.Document.Text;
             // Lines ending in a bare "\n" are not split, because only Environment.NewLine is used.
             string[] parts = testinput.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             StringBuilder sb = null;
@@ -61,7 +61,7 @@ namespace OpticVuGenAddin
             {
                 // The entire document is replaced in one edit, from offset 0 to TextLength, and
                 // only when ProcessTransText reports a positive count.
-                text.Document.Replace(0, text.Document.TextLength, sb.ToString());
+                editor.Document.Replace(0, editor.Document.TextLength, sb.ToString());
             }
         }
     }

@@ -24,8 +24,8 @@ namespace OpticVuGenAddin
         public override void Run()
         {
             //get file we are in
-            var text = UttCodeEditor.GetActiveTextEditor();
-            string filepath = text.FileName.ToString();
+            var editor = UttCodeEditor.GetActiveTextEditor();
+            string filepath = editor.FileName.ToString();
             // The folder is everything before the last backslash, e.g. "C:\s\Action.c" gives
             // "C:\s".
             int ndx = filepath.LastIndexOf("\\");

@@ -51,8 +51,8 @@ namespace OpticVuGenAddin
 
         private void InsertOpticTransactionHeader(string code)
         {
-            var text = UttCodeEditor.GetActiveTextEditor();
-            string testinput = text.SelectedText;
+            var editor = UttCodeEditor.GetActiveTextEditor();
+            string testinput = editor.SelectedText;
             // Splits only on Environment.NewLine, so a selection whose lines end in a bare "\n"
             // comes through as one part.
             string[] parts = testinput.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
@@ -62,7 +62,7 @@ namespace OpticVuGenAddin
             // it stays as it was.
             if (rval > 0)
             {
-                text.Document.Replace(text.SelectionStart, text.SelectionLength, sb.ToString());
+                editor.Document.Replace(editor.SelectionStart, editor.SelectionLength, sb.ToString());
             }
         }         
     }

@@ -15,12 +15,12 @@ namespace OpticVuGenAddin
         /// </summary>
         internal static void InsertLines(string[] lines)
         {
-            var text = UttCodeEditor.GetActiveTextEditor();
+            var editor = UttCodeEditor.GetActiveTextEditor();
             StringBuilder sb = new StringBuilder();
-            string prefixspacestabs = (String.IsNullOrEmpty(text.SelectedText)) ? "\t" : VuGenUtilFunctions.GetLinePrefixSpacesTabs(text.SelectedText);
+            string prefixspacestabs = (String.IsNullOrEmpty(editor.SelectedText)) ? "\t" : VuGenUtilFunctions.GetLinePrefixSpacesTabs(editor.SelectedText);
             string endtrailer = String.Empty;
             // This runs even when nothing is selected, so the snippet always starts on a new line.
-            sb.AppendLine(text.SelectedText);
+            sb.AppendLine(editor.SelectedText);
             for (int i = 0;i < lines.Length; i++)
             {
                 sb.Append(prefixspacestabs);
@@ -30,7 +30,7 @@ namespace OpticVuGenAddin
                 endtrailer = (i == lines.Length-1) ? string.Empty : Environment.NewLine; 
                 sb.Append(endtrailer);
             }
-            text.Document.Replace(text.SelectionStart, text.SelectionLength, sb.ToString());
+            editor.Document.Replace(editor.SelectionStart, editor.SelectionLength, sb.ToString());
         }
     }
 }
