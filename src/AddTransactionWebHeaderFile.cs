@@ -52,9 +52,8 @@ namespace OpticVuGenAddin
         private void InsertOpticTransactionHeader(string code)
         {
             var editor = UttCodeEditor.GetActiveTextEditor();
-            string testinput = editor.Document.Text;
             // Lines ending in a bare "\n" are not split, because only Environment.NewLine is used.
-            string[] parts = testinput.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            string[] parts = editor.Document.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             StringBuilder sb = null;
             var rval = VuGenUtilFunctions.ProcessTransText(parts, out sb);
             if (rval > 0)

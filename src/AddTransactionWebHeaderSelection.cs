@@ -52,10 +52,9 @@ namespace OpticVuGenAddin
         private void InsertOpticTransactionHeader(string code)
         {
             var editor = UttCodeEditor.GetActiveTextEditor();
-            string testinput = editor.SelectedText;
             // Splits only on Environment.NewLine, so a selection whose lines end in a bare "\n"
             // comes through as one part.
-            string[] parts = testinput.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            string[] parts = editor.SelectedText.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             StringBuilder sb = null;
             var rval = VuGenUtilFunctions.ProcessTransText(parts, out sb);
             // The selection changes only when ProcessTransText returns a positive value; otherwise
