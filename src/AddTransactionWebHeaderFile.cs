@@ -25,9 +25,9 @@ namespace OpticVuGenAddin
         }
 
         /// <summary>
-        /// Despite the name, this returns the whole document, so Run ignores any selection.
+        /// Returns the whole document, so Run ignores any selection.
         /// </summary>
-        public static string GetSelectedString()
+        public static string GetDocumentText()
         {
             var active = UttCodeEditor.GetActiveTextEditor();
 
@@ -41,7 +41,7 @@ namespace OpticVuGenAddin
 
         public override void Run()
         {
-            var code = GetSelectedString();
+            var code = GetDocumentText();
 
             if (IsValidCode(code))
             {
