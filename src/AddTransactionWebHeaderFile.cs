@@ -36,7 +36,7 @@ namespace OpticVuGenAddin
                 return null;
             }
 
-            return active.Document.Text.ToString();
+            return active.Document.Text;
         }
 
         public override void Run()
